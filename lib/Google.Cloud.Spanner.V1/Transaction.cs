@@ -26,13 +26,16 @@ namespace Google.Cloud.Spanner.V1 {
     }
 
     protected void Set(int number, object value) {
-      pbr::FieldDescriptor field = MessageType.FindFieldByNumber(number);
+      Set(MessageType.FindFieldByNumber(number), value);
+    }
+
+    private void Set(pbr::FieldDescriptor field, object value) {
       if (field.RealContainingOneof != null) {
         Clear(field.RealContainingOneof.Index);
       }
-      values.Remove(number);
+      values.Remove(field.FieldNumber);
       if (value != null && (field.HasPresence || !(false.Equals(value) || pb::ByteString.Empty.Equals(value)))) {
-        values[number] = value;
+        values[field.FieldNumber] = value;
       }
     }
 
@@ -141,15 +144,15 @@ namespace Google.Cloud.Spanner.V1 {
         }
         switch (field.FieldType) {
           case pbr::FieldType.Bool:
-            Set(field.FieldNumber, input.ReadBool());
+            Set(field, input.ReadBool());
             break;
           case pbr::FieldType.Bytes:
-            Set(field.FieldNumber, input.ReadBytes());
+            Set(field, input.ReadBytes());
             break;
           default:
             pb::IMessage message = Get<pb::IMessage>(field.FieldNumber) ?? (pb::IMessage) global::System.Activator.CreateInstance(field.MessageType.ClrType);
             input.ReadMessage(message);
-            Set(field.FieldNumber, message);
+            Set(field, message);
             break;
         }
       }
