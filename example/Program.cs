@@ -5,15 +5,15 @@ using Google.Protobuf;
 using Google.Protobuf.WellKnownTypes;
 
 var request = new UpdateInstanceRequest { Instance = new Instance { Name = args[0] }, FieldMask = new FieldMask { Paths = { args[1] } } };
-Show(request.ToString(), request, UpdateInstanceRequest.Parser);
+Show(request, UpdateInstanceRequest.Parser);
 
 var readOnly = new TransactionOptions.Types.ReadOnly { ExactStaleness = new Duration { Seconds = long.Parse(args[2]) } };
 var selector = new TransactionSelector { Begin = new TransactionOptions { ReadOnly = readOnly } };
-Show(JsonFormatter.Default.Format(selector), selector, TransactionSelector.Parser);
+Show(selector, TransactionSelector.Parser);
 
-static void Show(string text, IMessage message, MessageParser parser) {
+static void Show(IMessage message, MessageParser parser) {
   byte[] bytes = message.ToByteArray();
-  Console.WriteLine(text);
+  Console.WriteLine(message);
   Console.WriteLine(Convert.ToHexString(bytes));
   Console.WriteLine(parser.ParseFrom(bytes));
 }
